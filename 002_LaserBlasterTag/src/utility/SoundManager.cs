@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using Otter;
+using LaserBlasterTag.items;
+
+// Load sound effect in one place, iterate to see if any of them are playing
+// if true increment # at the end and iterate through again
+// if none playing then load the next one and play it
+
+namespace LaserBlasterTag.utility
+{
+    /// <summary>
+    /// Copies of one effect are stored as numbered keys: the base name, then name1, name2 and so
+    /// on, so that overlapping plays can each use a different copy.
+    /// </summary>
+    public class SoundManager
+    {
+        public static Dictionary<string, Sound> sounds = new Dictionary<string, Sound>();
+        public static bool isSoundEnabled = true;
+        private static Sound locatedSound;
+
+        public SoundManager()
+        {
+            LoadSounds();
+        }
+
+        public bool SoundIsEnabled
+        {
+            get { return isSoundEnabled; }
+            set { isSoundEnabled = value; }
+        }
+
+        /// <summary>
+        /// Tries the base key first and, while a copy is playing, moves to the next numbered key,
+        /// up to 19. Copies from number 6 onward play at half volume.
+        /// </summary>
+        public static void PlayRequestedSound(string sound, float volume = 1f)
+        {
+            try
+            {
+                for(int i = 1; i < 20; i++)
+                {
+                    sounds.TryGetValue(sound, out locatedSound);
+                    if(locatedSound.IsPlaying)
+                    {
+                        if (i != 1)
+                        {
+                            // The suffix added last time is removed before adding the new one;
+                            // once the counter reaches two digits, the character removed is the
+                            // second-to-last.
+                            if (i.ToString().Length > 1)
+                            {
+                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                            }
+                            else
+                            {
+                                sound = sound.TrimEnd(sound[sound.Length - 1]);
+                            }
+
+                        }
+                        sound = sound + i.ToString();
+                        sounds.TryGetValue(sound, out locatedSound);
+                    }
+                    else
+                    {
+                        // When sound is muted and a free copy is found, the loop keeps going
+                        // without playing anything.
+                        if (isSoundEnabled)
+                        {
+                            if(i > 5)
+                            {
+                                volume = 0.5f;
+                            }
+                            locatedSound.Volume = volume;
+                            locatedSound.Play();
+                            break;
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                Console.WriteLine("playing the sound Failed");
+            }
+        }
+        
+        public void LoadSounds()
+        {
+        }
+        
+        public void CreateSoundInstances()
+        {
+        }
+    }
+}
