@@ -88,7 +88,7 @@ namespace LaserBlasterTag.entities
             if (c.Button("R").Pressed)
             {
                 Console.WriteLine("testing! R was pressed.");
-                Console.WriteLine("x: " + X, "y: " + Y);
+                Console.WriteLine("x: " + X + " y: " + Y);
             }
 
             // Muzzle offsets depend on direction; BlueLaser and RedLaser draw their trails back to

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Otter;
-using LaserBlasterTag.items;
 
 // Load sound effect in one place, iterate to see if any of them are playing
 // if true increment # at the end and iterate through again
@@ -84,12 +83,32 @@ namespace LaserBlasterTag.utility
             }
         }
         
+        /// <summary>
+        /// Each effect's base key and its file.
+        /// </summary>
+        private static readonly Dictionary<string, string> files = new Dictionary<string, string>
+        {
+            { "_levelStarted", "assets/sfx/levelStarted.ogg" }
+        };
+
         public void LoadSounds()
         {
+            foreach (var file in files)
+            {
+                sounds[file.Key] = new Sound(file.Value, false);
+            }
+            CreateSoundInstances();
         }
         
         public void CreateSoundInstances()
         {
+            foreach (var file in files)
+            {
+                for (int i = 1; i < 20; i++)
+                {
+                    sounds[file.Key + i] = new Sound(file.Value, false);
+                }
+            }
         }
     }
 }
