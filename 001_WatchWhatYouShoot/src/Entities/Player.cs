@@ -55,6 +55,7 @@ namespace WatchWhatYouShoot.Entities
         {
             base.Update();
 
+            // The limits StartingArea.moveLayers stops scrolling at.
             X = Math.Clamp(X, -16, 1600 - 28);
             Y = Math.Clamp(Y, -24, 1600 - 42);
 
