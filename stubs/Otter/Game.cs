@@ -56,7 +56,7 @@ namespace Otter
             while ((line = Console.In.ReadLine()) != null)
             {
                 var words = new List<string>(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
-                int frames = 1;
+                int frames;
                 if (words.Count > 0 && int.TryParse(words[0], out frames)) words.RemoveAt(0);
                 else frames = 1;
 
