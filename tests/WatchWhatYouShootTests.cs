@@ -59,6 +59,10 @@ namespace Tests
             // The border wall ends at 16, where the body starts.
             Assert.Equal(0, Global.PlayerX);
             Assert.Equal("standLeft", Global.PlayerCurrentAnim);
+
+            // On a map smaller than the 720 by 480 view, the view keeps to the map's top left.
+            Global.cam.adjustToPlayer(640, 400, 300, 200);
+            Assert.Equal((0f, 0f), (area.CameraX, area.CameraY));
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace WatchWhatYouShoot.Utility
                 newCameraY = 0;
             }
             // Clamps to the right and bottom edges; on a map smaller than the view this gives a
-            // negative value.
+            // negative value, which is raised back to 0 below.
             if ( newCameraX > mapWidth - Global.GAME.Width ){
                 newCameraX = mapWidth - Global.GAME.Width;
             }
@@ -46,10 +46,9 @@ namespace WatchWhatYouShoot.Utility
             }
 
             
-            // Abs turns a negative clamp result from a map smaller than the view into a positive
-            // offset.
-            Scene.CameraX = Math.Abs(newCameraX);
-            Scene.CameraY = Math.Abs(newCameraY);
+            // A map smaller than the view keeps its left or top edge at the view's.
+            Scene.CameraX = Math.Max(0, newCameraX);
+            Scene.CameraY = Math.Max(0, newCameraY);
             
         }
 
