@@ -71,7 +71,8 @@ namespace WatchWhatYouShoot.Entities
             X -= _speed * (float)Math.Cos(_angleInRadians);
             Y -= _speed * (float)Math.Sin(_angleInRadians);
 
-            // Tags tested: 2 walls, 6 desk, 4 player, 7 computer, 8 red light, 9 test chamber.
+            // Tags tested: 2 walls, 6 desk, 4 player, 7 computer, 8 red light, 9 test chamber. Only
+            // the first hit in that order counts, so the shot dies once.
             Collider wallCollider = Collider.Collide(this.X, this.Y, 2);
             Collider deskCollider = Collider.Collide(this.X, this.Y, 6);
             Collider playerCollider = Collider.Collide(this.X, this.Y, 4);
@@ -86,8 +87,7 @@ namespace WatchWhatYouShoot.Entities
                 destroy();
                 Player.isBulletReady = true;
             }
-
-            if (deskCollider != null)
+            else if (deskCollider != null)
             {
                 _deskHit.Play();
                 destroy();
@@ -104,8 +104,7 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-            
-            if (playerCollider != null)
+            else if (playerCollider != null)
             {
                 destroy();
                 Player.isBulletReady = true;
@@ -121,8 +120,7 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-
-            if (computerCollider != null)
+            else if (computerCollider != null)
             {   
                 _computerHit.Play();
                 destroy();
@@ -139,8 +137,7 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-
-            if (redLightCollider != null)
+            else if (redLightCollider != null)
             {
                 _redLightHit.Play();
                 destroy();
@@ -157,8 +154,7 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-
-            if (chamberCollider != null)
+            else if (chamberCollider != null)
             {
                 // This sound is played much quieter than the other hit sounds.
                 _testChamberHit.Volume = 0.2f;
@@ -177,10 +173,8 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-
-
             // Leaving the 1600x1600 map removes the shot without resetting isBulletReady.
-            if (X < 0 || X >= 1600 || Y < 0 || Y >= 1600)
+            else if (X < 0 || X >= 1600 || Y < 0 || Y >= 1600)
             {
                 destroy();
             }

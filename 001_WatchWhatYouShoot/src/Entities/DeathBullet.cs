@@ -62,6 +62,7 @@ namespace WatchWhatYouShoot.Entities
             Y -= _speed * (float)Math.Sin(_angleInRadians);
 
             // Tag 2 stops the bullet; tag 1 is treated as the player and costs one health.
+            // Only the first of tag 2, tag 1 and the map edge that holds ends it, so it dies once.
             Collider gunCollider =  Collider.Collide(this.X, this.Y, 2);
             Collider lightCollider = Collider.Collide(this.X, this.Y, 1);
              
@@ -70,8 +71,7 @@ namespace WatchWhatYouShoot.Entities
             {
                destroy();
             }
-
-            if(lightCollider != null)
+            else if(lightCollider != null)
             {
                 // Upper-exclusive, so 1 to 6 picks one of the six sounds.
                 int test = Rand.Int(1,7);
@@ -105,8 +105,7 @@ namespace WatchWhatYouShoot.Entities
                 // happens.
                 Global.PlayerHealth--;
             }
-
-            if (X < 0 || X >= 40*40 || Y < 0 || Y >= 40*40)
+            else if (X < 0 || X >= 40*40 || Y < 0 || Y >= 40*40)
             {
                 destroy();
             }

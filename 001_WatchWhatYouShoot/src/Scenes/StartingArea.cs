@@ -381,16 +381,15 @@ namespace WatchWhatYouShoot.Scenes
             }
 
             // Health is checked before the dark-one count, so if both conditions are true on the
-            // same frame, the lose screen is added first.
+            // same frame, only the lose screen is shown.
             if (Global.PlayerHealth <= 0)
             {
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new LoseScreen());
             }
-
             // If TotalNumberOfDarkOnes is 0 or below on the first update, the win screen is shown
             // right away.
-            if (Global.TotalNumberOfDarkOnes <= 0)
+            else if (Global.TotalNumberOfDarkOnes <= 0)
             {
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new WinScreen());
