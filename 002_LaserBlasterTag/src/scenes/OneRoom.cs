@@ -30,7 +30,7 @@ namespace LaserBlasterTag.scenes
         public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         
-        private bool _isPlaying = true;
+        private bool _isPlaying = SoundManager.isSoundEnabled;
         public OneRoom() : base(0, 0)
         {
             Global.GAME.LockAspectRatio = false;

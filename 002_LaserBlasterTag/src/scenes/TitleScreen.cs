@@ -32,7 +32,7 @@ namespace LaserBlasterTag.scenes
         private bool _isTime = true;
 
         // M to mute sound
-        private bool _isPlaying = true;
+        private bool _isPlaying = SoundManager.isSoundEnabled;
 
         public TitleScreen() : base(0, 0)
         {

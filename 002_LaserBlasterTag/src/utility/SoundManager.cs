@@ -37,23 +37,22 @@ namespace LaserBlasterTag.utility
         {
             try
             {
-                for(int i = 1; i < 20; i++)
+                for(int i = 1; i <= 20; i++)
                 {
                     sounds.TryGetValue(sound, out locatedSound);
                     if(locatedSound.IsPlaying)
                     {
                         if (i != 1)
                         {
-                            // The suffix added last time is removed before adding the new one;
-                            // once the counter reaches two digits, the character removed is the
-                            // second-to-last.
-                            if (i.ToString().Length > 1)
+                            // The suffix added last time, i - 1, is removed before adding the
+                            // new one; from 10 on it is two digits long.
+                            if ((i - 1).ToString().Length > 1)
                             {
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                                sound = sound.Remove(sound.Length - 2);
                             }
                             else
                             {
-                                sound = sound.TrimEnd(sound[sound.Length - 1]);
+                                sound = sound.Remove(sound.Length - 1);
                             }
 
                         }
