@@ -36,8 +36,8 @@ namespace WatchWhatYouShoot.Entities
 
             _spriteMap = new Spritemap<string>(Assets.LABGUNBULLET, 16, 16);
 
-            // Tag 0 is what DarkOne checks for, so changing it stops shots from killing enemies.
-            SetHitbox(8, 8, new int[] { 0 });
+            // DarkOne checks for this tag, so changing it stops shots from killing enemies.
+            SetHitbox(8, 8, new int[] { (int)Global.Type.BULLET });
             
             // Centres the 8x8 hitbox inside the 16x16 sprite.
             Collider.X = 4f;
@@ -71,14 +71,13 @@ namespace WatchWhatYouShoot.Entities
             X -= _speed * (float)Math.Cos(_angleInRadians);
             Y -= _speed * (float)Math.Sin(_angleInRadians);
 
-            // Tags tested: 2 walls, 6 desk, 4 player, 7 computer, 8 red light, 9 test chamber. Only
-            // the first hit in that order counts, so the shot dies once.
-            Collider wallCollider = Collider.Collide(this.X, this.Y, 2);
-            Collider deskCollider = Collider.Collide(this.X, this.Y, 6);
-            Collider playerCollider = Collider.Collide(this.X, this.Y, 4);
-            Collider computerCollider = Collider.Collide(this.X, this.Y, 7);
-            Collider redLightCollider = Collider.Collide(this.X, this.Y, 8);
-            Collider chamberCollider = Collider.Collide(this.X, this.Y, 9);
+            // Only the first hit in this order counts, so the shot dies once.
+            Collider wallCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.SOLID);
+            Collider deskCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.DESK);
+            Collider darkOneCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.DARKONE);
+            Collider computerCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.COMPUTER);
+            Collider redLightCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.REDLIGHT);
+            Collider chamberCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.TESTCHAMBER);
 
             // Each hit clears isBulletReady so the player can fire again; only one shot exists at
             // a time.
@@ -104,7 +103,7 @@ namespace WatchWhatYouShoot.Entities
                     Player.isSpriteMapChanged = true;
                 }
             }
-            else if (playerCollider != null)
+            else if (darkOneCollider != null)
             {
                 destroy();
                 Player.isBulletReady = true;
@@ -174,7 +173,7 @@ namespace WatchWhatYouShoot.Entities
                 }
             }
             // Leaving the 1600x1600 map removes the shot without resetting isBulletReady.
-            else if (X < 0 || X >= 1600 || Y < 0 || Y >= 1600)
+            else if (X < 0 || X >= Global.MW || Y < 0 || Y >= Global.MH)
             {
                 destroy();
             }

@@ -28,9 +28,8 @@ namespace WatchWhatYouShoot.Entities
             X = x;
             Y = y;
 
-            // Tag 4 is what the player's Bullet treats as the player, so a shot touching a DarkOne
-            // can also reset the disguise.
-            SetHitbox(16, 16, new int[] { 4 });
+            // A player shot that touches a DarkOne also resets the disguise.
+            SetHitbox(16, 16, new int[] { (int)Global.Type.DARKONE });
             Collider.X = 15f;
             Collider.Y = 29f;
 
@@ -68,20 +67,20 @@ namespace WatchWhatYouShoot.Entities
                 _fireTimer--;
             }
 
-            // Checks one PlayerSpeed step in each direction for a tag 0 player shot, widening the
-            // hit test.
-            Collider bulletNorth = Collider.Collide(this.X, this.Y - Global.PlayerSpeed, 0);
-            Collider bulletSouth = Collider.Collide(this.X, this.Y + Global.PlayerSpeed, 0);
-            Collider bulletWest = Collider.Collide(this.X - Global.PlayerSpeed, this.Y, 0);
-            Collider bulletEast = Collider.Collide(this.X + Global.PlayerSpeed, this.Y, 0);
+            // Checks one PlayerSpeed step in each direction for a player shot, widening the hit
+            // test.
+            Collider bulletNorth = Collider.Collide(this.X, this.Y - Global.PlayerSpeed, (int)Global.Type.BULLET);
+            Collider bulletSouth = Collider.Collide(this.X, this.Y + Global.PlayerSpeed, (int)Global.Type.BULLET);
+            Collider bulletWest = Collider.Collide(this.X - Global.PlayerSpeed, this.Y, (int)Global.Type.BULLET);
+            Collider bulletEast = Collider.Collide(this.X + Global.PlayerSpeed, this.Y, (int)Global.Type.BULLET);
 
-            // These tags do not match the ones Bullet uses for the same objects; any overlap with
-            // them or leaving the 1600x1600 map teleports the enemy to a random spot.
-            Collider deskNorth = Collider.Collide(this.X, this.Y, 2);
-            Collider gunNorth = Collider.Collide(this.X, this.Y, 7);
-            Collider compNorth = Collider.Collide(this.X, this.Y, 6);
-            Collider testChamberNorth = Collider.Collide(this.X, this.Y, 8);
-            Collider redLightNorth = Collider.Collide(this.X, this.Y, 9);
+            // Overlapping a wall, a computer or the gun spot, a desk, a red light or a test chamber,
+            // or leaving the 1600x1600 map, teleports the enemy to a random spot.
+            Collider wallHere = Collider.Collide(this.X, this.Y, (int)Global.Type.SOLID);
+            Collider computerHere = Collider.Collide(this.X, this.Y, (int)Global.Type.COMPUTER);
+            Collider deskHere = Collider.Collide(this.X, this.Y, (int)Global.Type.DESK);
+            Collider redLightHere = Collider.Collide(this.X, this.Y, (int)Global.Type.REDLIGHT);
+            Collider testChamberHere = Collider.Collide(this.X, this.Y, (int)Global.Type.TESTCHAMBER);
 
             if (bulletNorth != null || bulletSouth != null || bulletWest != null || bulletEast != null)
             {
@@ -93,10 +92,10 @@ namespace WatchWhatYouShoot.Entities
                 destroy();
             }
 
-            if(deskNorth != null || gunNorth != null || compNorth != null || testChamberNorth != null || redLightNorth != null || X < 0 || X > 40*40 || Y < 0 || Y > 40*40)
+            if(wallHere != null || computerHere != null || deskHere != null || redLightHere != null || testChamberHere != null || X < 0 || X > Global.MW || Y < 0 || Y > Global.MH)
             {
-                X = Rand.Int(32, 40*40-32);
-                Y = Rand.Int(32, 40*40-32);
+                X = Rand.Int(32, Global.MW-32);
+                Y = Rand.Int(32, Global.MH-32);
             }
         }
 

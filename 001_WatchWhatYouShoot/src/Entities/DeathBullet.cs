@@ -31,7 +31,7 @@ namespace WatchWhatYouShoot.Entities
 
             _spriteMap = new Spritemap<string>(Assets.DEATHBULLET, 16, 16);
  
-            SetHitbox(8, 8, new int[] { 5 });
+            SetHitbox(8, 8, new int[] { (int)Global.Type.DEATHBULLET });
             
             Collider.X = 4f;
             Collider.Y = 4f;
@@ -52,51 +52,51 @@ namespace WatchWhatYouShoot.Entities
                 _first = false;
 
                 // The offsets aim at the middle of the player sprite.
-                Point mouse = new Point((int)Global.PlayerX + 18, (int)Global.PlayerY + 25);
-                Point playerposition = new Point((int)this.X, (int)this.Y);
+                Point target = new Point((int)Global.PlayerX + 18, (int)Global.PlayerY + 25);
+                Point position = new Point((int)this.X, (int)this.Y);
                 
-                _angleInRadians = Math.Atan2(playerposition.Y - mouse.Y, playerposition.X - mouse.X);
+                _angleInRadians = Math.Atan2(position.Y - target.Y, position.X - target.X);
             }
 
             X -= _speed * (float)Math.Cos(_angleInRadians);
             Y -= _speed * (float)Math.Sin(_angleInRadians);
 
-            // Tag 2 stops the bullet; tag 1 is treated as the player and costs one health.
-            // Only the first of tag 2, tag 1 and the map edge that holds ends it, so it dies once.
-            Collider gunCollider =  Collider.Collide(this.X, this.Y, 2);
-            Collider lightCollider = Collider.Collide(this.X, this.Y, 1);
+            // A wall stops the bullet; the player loses one health.
+            // Only the first of wall, player and the map edge that holds ends it, so it dies once.
+            Collider wallCollider =  Collider.Collide(this.X, this.Y, (int)Global.Type.SOLID);
+            Collider playerCollider = Collider.Collide(this.X, this.Y, (int)Global.Type.PLAYER);
              
 
-            if (gunCollider != null)
+            if (wallCollider != null)
             {
                destroy();
             }
-            else if(lightCollider != null)
+            else if(playerCollider != null)
             {
                 // Upper-exclusive, so 1 to 6 picks one of the six sounds.
-                int test = Rand.Int(1,7);
+                int ow = Rand.Int(1,7);
 
-                if (test == 1)
+                if (ow == 1)
                 {
                     _ow1.Play();
                 }
-                if (test == 2)
+                if (ow == 2)
                 {
                     _ow2.Play();
                 }
-                if (test == 3)
+                if (ow == 3)
                 {
                     _ow3.Play();
                 }
-                if (test == 4)
+                if (ow == 4)
                 {
                     _ow4.Play();
                 }
-                if (test == 5)
+                if (ow == 5)
                 {
                     _ow5.Play();
                 }
-                if (test == 6)
+                if (ow == 6)
                 {
                     _ow6.Play();
                 }
@@ -105,7 +105,7 @@ namespace WatchWhatYouShoot.Entities
                 // happens.
                 Global.PlayerHealth--;
             }
-            else if (X < 0 || X >= 40*40 || Y < 0 || Y >= 40*40)
+            else if (X < 0 || X >= Global.MW || Y < 0 || Y >= Global.MH)
             {
                 destroy();
             }

@@ -12,7 +12,7 @@ namespace WatchWhatYouShoot.Entities
 
         private bool _one = true;
 
-        private int test;
+        private int drift;
 
         public Dust(float x, float y) : base()
         {
@@ -36,10 +36,10 @@ namespace WatchWhatYouShoot.Entities
             {
                 _one = false;
                 // Upper-exclusive 0 or 1 chooses drift right or left.
-                test = Rand.Int(0, 2);
+                drift = Rand.Int(0, 2);
             }
 
-            if(test == 1)
+            if(drift == 1)
             {
                 X += 0.5f;
                 // The vertical offset depends on X, so the puff bobs as it drifts; dividing by 20

@@ -16,7 +16,7 @@ namespace WatchWhatYouShoot.Entities
 
             _spriteMap = new Spritemap<string>(Assets.GUNHERE, 64, 64);
 
-            SetHitbox(32, 32, new int[] { 7 });
+            SetHitbox(32, 32, new int[] { (int)Global.Type.COMPUTER });
             Collider.X = 8f;
             Collider.Y = 15f;
 

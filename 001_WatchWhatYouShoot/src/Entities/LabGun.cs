@@ -17,7 +17,7 @@ namespace WatchWhatYouShoot.Entities
 
             _spriteMap = new Spritemap<string>(Assets.LABGUN, 32, 32);
 
-            SetHitbox(30, 20, new int[] { 3 });
+            SetHitbox(30, 20, new int[] { (int)Global.Type.LABGUN });
             Collider.Y = 8f;
 
             addNewSprites();

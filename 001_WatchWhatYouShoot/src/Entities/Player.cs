@@ -56,8 +56,8 @@ namespace WatchWhatYouShoot.Entities
             base.Update();
 
             // The limits StartingArea.moveLayers stops scrolling at.
-            X = Math.Clamp(X, -16, 1600 - 28);
-            Y = Math.Clamp(Y, -24, 1600 - 42);
+            X = Math.Clamp(X, -16, Global.MW - 28);
+            Y = Math.Clamp(Y, -24, Global.MH - 42);
 
             var con = Global.PlayerSession.Controller;
             bool walking = true;

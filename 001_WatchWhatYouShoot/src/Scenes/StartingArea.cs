@@ -17,10 +17,10 @@ namespace WatchWhatYouShoot.Scenes
         /// to fit inside this area.
         /// </summary>
         public TmxMap tmxMap = new TmxMap("assets/gfx/Map/Lab.tmx");
-        public Tilemap layerOne = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/Map/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         public const int _width = 4800;
         public const int _height = 3200;
@@ -36,7 +36,7 @@ namespace WatchWhatYouShoot.Scenes
 
         public StartingArea() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16, 2);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Add(new Entity(0, 0, null, grid));
             
             // The first Tiled layer becomes layerFour and the fourth becomes layerOne. This needs
@@ -319,7 +319,7 @@ namespace WatchWhatYouShoot.Scenes
             base.Begin();
             // This snaps the camera to the player once, at the start of the scene. Update follows
             // the player from then on.
-            Global.cam.adjustToPlayer(1600, 1600, Global.PlayerX, Global.PlayerY);
+            Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
         }
 
         public override void Update()
@@ -327,7 +327,7 @@ namespace WatchWhatYouShoot.Scenes
             base.Update();
             // The target is offset by 100 in each direction from the player's position. The 1600
             // by 1600 bounds are smaller than the 4800 by 3200 tilemap size.
-            Global.cam.followPlayer(1600, 1600, Global.PlayerX + 100, Global.PlayerY + 100, Global.PlayerSpeed);
+            Global.cam.followPlayer(Global.MW, Global.MH, Global.PlayerX + 100, Global.PlayerY + 100, Global.PlayerSpeed);
 
             // layerFour scrolls at half the speed of layerThree, which makes the parallax effect.
             // layerOne and layerTwo never scroll.
@@ -430,7 +430,7 @@ namespace WatchWhatYouShoot.Scenes
             }
             else if (con.Button("D").Down || con.Button("Right").Down)
             {
-                if (Global.PlayerX >= 1600 - 28)
+                if (Global.PlayerX >= Global.MW - 28)
                 {
                     map.ScrollX += 0;
                 }
@@ -462,7 +462,7 @@ namespace WatchWhatYouShoot.Scenes
             }
             else if (con.Button("S").Down || con.Button("Down").Down)
             {
-                if (Global.PlayerY >= 1600 - 42)
+                if (Global.PlayerY >= Global.MH - 42)
                 {
                     map.ScrollY += 0;
                 }
