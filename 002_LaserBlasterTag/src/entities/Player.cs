@@ -32,7 +32,7 @@ namespace LaserBlasterTag.entities
             X = x;
             Y = y;
             // An 8x16 body inside the 46x56 sprite, offset by 20 on each axis.
-            SetHitbox(8, 16, 0);
+            SetHitbox(8, 16, (int)Global.Type.PLAYER);
             Collider.X = 20;
             Collider.Y = 20;
 
@@ -41,11 +41,11 @@ namespace LaserBlasterTag.entities
 
             Movement.Axis = axis;
             Movement.Collider = Collider;
-            Movement.AddCollision(1);
-            Movement.AddCollision(5);
-            Movement.AddCollision(4);
-            Movement.AddCollision(6);
-            Movement.AddCollision(7);
+            Movement.AddCollision((int)Global.Type.SOLID);
+            Movement.AddCollision((int)Global.Type.BLUEPLAYER);
+            Movement.AddCollision((int)Global.Type.REDPLAYER);
+            Movement.AddCollision((int)Global.Type.REDBASE);
+            Movement.AddCollision((int)Global.Type.BLUEBASE);
 
             AddComponents(axis, Movement);
             loadCorrectSpritemap();

@@ -38,7 +38,7 @@ namespace LaserBlasterTag.scenes
             Global.GAME.CameraZoom = 6;
             
             //Create the Collider of the Map Borders
-            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, 1);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Entity Solid = new Entity(0, 0, null, grid);
             Add(Solid);
             

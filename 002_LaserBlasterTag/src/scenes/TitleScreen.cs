@@ -24,10 +24,10 @@ namespace LaserBlasterTag.scenes
         public GridCollider grid = null;
 
         // map
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         private bool _isTime = true;
 
@@ -46,11 +46,11 @@ namespace LaserBlasterTag.scenes
             Global.GAME.CameraZoom = 1f;
             // Only tiles set to true below count as solid; here that means only the tiles of
             // "Layer 1".
-            grid = new GridCollider(_width, _height, 16, 16, new int[] { 1 });
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { (int)Global.Type.SOLID });
 
             // The grid collider needs an entity of its own at the origin so other entities can
             // collide with it.
-            var gridEntity = new Entity(0, 0, null, (Collider)grid);
+            var gridEntity = new Entity(0, 0, null, grid);
             Add(gridEntity);
             // The default layer names take Tiled layers in reverse order, so the map file needs at
             // least four layers or this indexing throws.
@@ -169,24 +169,24 @@ namespace LaserBlasterTag.scenes
             if(_isTime)
             {
                 _isTime = false;
-                var stringLength = "By Foxglove Works";
+                var credit = "By Foxglove Works";
                 var red = 0.1f;
                 var OFFSET = 0;
                 // Each letter sits 40 pixels right of the one before and moves 0.05 further from
                 // cyan toward red, so the 17 letters run from 0.1 to 0.9.
-                for(int i = 0; i < stringLength.Length; i++)
+                for(int i = 0; i < credit.Length; i++)
                 {
-                    Add(new Numbers(Global.GAME.Width / 2 - 350 + OFFSET, Global.GAME.Height - 100, stringLength[i].ToString(), Color.Lerp(Color.Cyan, Color.Red, red)));
+                    Add(new Numbers(Global.GAME.Width / 2 - 350 + OFFSET, Global.GAME.Height - 100, credit[i].ToString(), Color.Lerp(Color.Cyan, Color.Red, red)));
                     OFFSET = OFFSET + 40;
                     red = red + 0.05f;
                 }
-                var stringLength2 = "Press Enter to Start!";
+                var prompt = "Press Enter to Start!";
                 var red2 = 0.2f;
                 var OFFSET2 = 0;
                 // With 21 characters the blend runs from 0.2 to 1.2, past the red end of the lerp.
-                for (int i = 0; i < stringLength2.Length; i++)
+                for (int i = 0; i < prompt.Length; i++)
                 {
-                    Add(new Numbers(Global.GAME.Width / 2 - 450 + OFFSET2, Global.GAME.Height - 200, stringLength2[i].ToString(), Color.Lerp(Color.Cyan, Color.Red, red2)));
+                    Add(new Numbers(Global.GAME.Width / 2 - 450 + OFFSET2, Global.GAME.Height - 200, prompt[i].ToString(), Color.Lerp(Color.Cyan, Color.Red, red2)));
                     OFFSET2 = OFFSET2 + 40;
                     red2 = red2 + 0.05f;
                 }

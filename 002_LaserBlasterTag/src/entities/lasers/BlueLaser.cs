@@ -25,7 +25,7 @@ namespace LaserBlasterTag.entities.lasers
             Y = y;
             _e = e;
 
-            Image _redLaser = Image.CreateCircle(2, Color.Blue);
+            Image _blueLaser = Image.CreateCircle(2, Color.Blue);
             Image _whiteLaser = Image.CreateCircle(1, Color.White);
             // A 4x4 hitbox shifted by -2 on each axis so it is centred on X, Y like the centred
             // circle images.
@@ -35,10 +35,10 @@ namespace LaserBlasterTag.entities.lasers
             _direction = direction;
 
             
-            AddGraphic(_redLaser);
+            AddGraphic(_blueLaser);
             AddGraphic(_whiteLaser);
             _whiteLaser.CenterOrigin();
-            _redLaser.CenterOrigin();
+            _blueLaser.CenterOrigin();
         }
 
         public override void Update()

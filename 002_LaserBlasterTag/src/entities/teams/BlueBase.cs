@@ -21,9 +21,9 @@ namespace LaserBlasterTag.entities.teams
             _endGameTimer = 200;
 
 
-            // Tag 7 is one of the tags Player's movement collides with, so the player cannot walk
-            // through the base.
-            SetHitbox(32, 32, 7);
+            // Player's movement collides with this tag, so the player cannot walk through the
+            // base.
+            SetHitbox(32, 32, (int)Global.Type.BLUEBASE);
             _spriteMap = new Spritemap<string>(Assets.BLUEBASE, 32, 32);
             addNewSprites();
             _spriteMap.Play("normal", true);

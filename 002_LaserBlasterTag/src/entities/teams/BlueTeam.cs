@@ -17,7 +17,7 @@ namespace LaserBlasterTag.entities.teams
         private int rand, walkTimer, standTimer;
         private float forcedSpeed;
         private bool _first;
-        private Boolean _canCollideRedPlayers;
+        private Boolean _canCollideBluePlayers;
 
         public Otter.BasicMovement Movement;
 
@@ -37,7 +37,7 @@ namespace LaserBlasterTag.entities.teams
             this.standTimer = 0;
             this.forcedSpeed = Rand.Float(0.05f, 0.1f);
             this._first = true;
-            this._canCollideRedPlayers = false;
+            this._canCollideBluePlayers = false;
             // The movement speeds are scaled by the small forced axis values (0.05 to 0.1), which
             // keeps the actual steps slow.
             this.Movement = new BasicMovement(1600f, 1600f, 1600f);
@@ -52,7 +52,7 @@ namespace LaserBlasterTag.entities.teams
 
             this.X = x;
             this.Y = y;
-            this.SetHitbox(8, 16, 5);
+            this.SetHitbox(8, 16, (int)Global.Type.BLUEPLAYER);
             // The hitbox is offset into the 46x56 sprite frame, so collisions use only part of the
             // drawn figure.
             this.Collider.X = 20;
@@ -68,11 +68,11 @@ namespace LaserBlasterTag.entities.teams
             this.Movement.Collider = this.Collider;
 
             // Let's also handle a simple collision with the world too!
-            this.Movement.AddCollision(1);
-            this.Movement.AddCollision(4);
+            this.Movement.AddCollision((int)Global.Type.SOLID);
+            this.Movement.AddCollision((int)Global.Type.REDPLAYER);
 
-            this.Movement.AddCollision(6);
-            this.Movement.AddCollision(7);
+            this.Movement.AddCollision((int)Global.Type.REDBASE);
+            this.Movement.AddCollision((int)Global.Type.BLUEBASE);
             this.AddComponents(Axis, Movement);
 
             this._spriteMap = new Spritemap<String>("assets/gfx/teams/blue.png", 46, 56);
@@ -98,13 +98,13 @@ namespace LaserBlasterTag.entities.teams
             base.Update();
 
             // This runs only on the first Update, once Scene is set. If the player spawned inside
-            // a tag-1 collider, a replacement is placed near the right edge and this one is
+            // a wall, a replacement is placed near the right edge and this one is
             // removed. The replacement runs the same check, so the process repeats until a free
             // spot is found.
             if (_first)
             {
                 _first = false;
-                if (Collider.Collide(X,Y,1) != null)
+                if (Collider.Collide(X,Y,(int)Global.Type.SOLID) != null)
                 {
                     Scene.Add(new BlueTeam(Rand.Int(Global.GAME.Width - 150, Global.GAME.Width - 64), Rand.Int(8, Global.GAME.Height - 64)));
                     destroy();
@@ -128,12 +128,11 @@ namespace LaserBlasterTag.entities.teams
             if (this.walkTimer > 0)
             {
                 this.walkTimer--;
-                // The direction numbers follow the move enum order from up through upLeft.
                 // Diagonals reuse the right or left laser and animation, so shots only ever travel
                 // in four directions.
-                switch (rand)
+                switch ((move)rand)
                 {
-                    case 1:
+                    case move.up:
                         this.Movement.Axis.ForceStateY(-this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -149,7 +148,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkUp", true);
                         }
                         break;
-                    case 2:
+                    case move.upRight:
                         this.Movement.Axis.ForceState(this.forcedSpeed, -this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -162,7 +161,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkRight", true);
                         }
                         break;
-                    case 3:
+                    case move.right:
                         this.Movement.Axis.ForceStateX(this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -175,7 +174,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkRight", true);
                         }
                         break;
-                    case 4:
+                    case move.downRight:
                         this.Movement.Axis.ForceState(this.forcedSpeed, this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -188,7 +187,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkRight", true);
                         }
                         break;
-                    case 5:
+                    case move.down:
                         this.Movement.Axis.ForceStateY(this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -201,7 +200,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkDown", true);
                         }
                         break;
-                    case 6:
+                    case move.downLeft:
                         this.Movement.Axis.ForceState(-this.forcedSpeed, this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -214,7 +213,7 @@ namespace LaserBlasterTag.entities.teams
                             this._spriteMap.Play("walkLeft", true);
                         }
                         break;
-                    case 7:
+                    case move.left:
                         this.Movement.Axis.ForceStateX(-this.forcedSpeed);
                         if (_fireTimer <= 0)
                         {
@@ -256,10 +255,10 @@ namespace LaserBlasterTag.entities.teams
                 this.Movement.Axis.ReleaseState();
                 this.standTimer = Rand.Int(40, 101);
 
-                // check if colliding with red player
-                if (!_canCollideRedPlayers)
+                // check if colliding with blue player
+                if (!_canCollideBluePlayers)
                 {
-                    checkIfCollidingWithRedPlayer();
+                    checkIfCollidingWithBluePlayer();
                 }
             }
 
@@ -283,11 +282,11 @@ namespace LaserBlasterTag.entities.teams
             stopWalkingAnimations();
 
             Collider e;
-            // Only one red laser (tag 3) is handled per frame. Each one is removed on contact so
+            // Only one red laser is handled per frame. Each one is removed on contact so
             // it is not counted again.
-            if ((e = Collider.Collide(X, Y, 3)) != null)
+            if ((e = Collider.Collide(X, Y, (int)Global.Type.REDLASER)) != null)
             {
-                // This cast assumes that anything with collider tag 3 is a RedLaser.
+                // This cast assumes that anything with the REDLASER tag is a RedLaser.
                 RedLaser redLaser = (RedLaser)e.Entity;
                 redLaser.destroy();
                 _blueHealth--;
@@ -303,12 +302,12 @@ namespace LaserBlasterTag.entities.teams
             }
         }
 
-        private void checkIfCollidingWithRedPlayer()
+        private void checkIfCollidingWithBluePlayer()
         {
-            if (Collider.Collide(X, Y, 5) == null)
+            if (Collider.Collide(X, Y, (int)Global.Type.BLUEPLAYER) == null)
             {
-                this._canCollideRedPlayers = true;
-                this.Movement.AddCollision(5);
+                this._canCollideBluePlayers = true;
+                this.Movement.AddCollision((int)Global.Type.BLUEPLAYER);
             }
         }
 

@@ -14,7 +14,7 @@ namespace LaserBlasterTag.entities.teams
         private int rand, walkTimer, standTimer;
         private float forcedSpeed;
         private bool _first;
-        private bool _canCollideRedPlayers;
+        private bool _canCollideBluePlayers;
 
         public Otter.BasicMovement Movement;
 
@@ -27,7 +27,7 @@ namespace LaserBlasterTag.entities.teams
             this.standTimer = 0;
             this.forcedSpeed = Rand.Float(0.05f, 0.1f);
             this._first = true;
-            this._canCollideRedPlayers = false;
+            this._canCollideBluePlayers = false;
             // The axis is not locked here. Arrow and WASD input can also push these figures,
             // alongside the forced random walk.
             this.Movement = new BasicMovement(1600f, 1600f, 1600f);
@@ -37,7 +37,7 @@ namespace LaserBlasterTag.entities.teams
             this.Y = y;
             // This hitbox is shorter than the one in BlueTeam (8 instead of 16), and the Y offset
             // is adjusted to match.
-            this.SetHitbox(8, 8, 5);
+            this.SetHitbox(8, 8, (int)Global.Type.BLUEPLAYER);
             this.Collider.X = 20;
             this.Collider.Y = 18;
 
@@ -49,7 +49,7 @@ namespace LaserBlasterTag.entities.teams
             this.Movement.Collider = this.Collider;
             
             // Let's also handle a simple collision with the world too!
-            this.Movement.AddCollision(1);
+            this.Movement.AddCollision((int)Global.Type.SOLID);
 
             this.AddComponents(Axis, Movement);
 
@@ -70,12 +70,12 @@ namespace LaserBlasterTag.entities.teams
             // always allow movement, updates too
             base.Update();
 
-            // On the first frame, a figure that spawned overlapping a tag-1 collider is replaced
+            // On the first frame, a figure that spawned overlapping a wall is replaced
             // at a random spot near the right edge. That retry repeats until a figure lands clear.
             if (_first)
             {
                 _first = false;
-                if (Collider.Collide(X,Y,1) != null)
+                if (Collider.Collide(X,Y,(int)Global.Type.SOLID) != null)
                 {
                     Scene.Add(new BlueTeamTitleScreenJunkies(Rand.Int(Global.GAME.Width - 150, Global.GAME.Width - 64), Rand.Int(8, Global.GAME.Height - 64)));
                     destroy();
@@ -96,27 +96,27 @@ namespace LaserBlasterTag.entities.teams
             if (this.walkTimer > 0)
             {
                 this.walkTimer--;
-                switch (rand)
+                switch ((move)rand)
                 {
-                    case 1:
+                    case move.up:
                         this.Movement.Axis.ForceStateY(-this.forcedSpeed);
                         break;
-                    case 2:
+                    case move.upRight:
                         this.Movement.Axis.ForceState(this.forcedSpeed, -this.forcedSpeed);
                         break;
-                    case 3:
+                    case move.right:
                         this.Movement.Axis.ForceStateX(this.forcedSpeed);
                         break;
-                    case 4:
+                    case move.downRight:
                         this.Movement.Axis.ForceState(this.forcedSpeed, this.forcedSpeed);
                         break;
-                    case 5:
+                    case move.down:
                         this.Movement.Axis.ForceStateY(this.forcedSpeed);
                         break;
-                    case 6:
+                    case move.downLeft:
                         this.Movement.Axis.ForceState(-this.forcedSpeed, this.forcedSpeed);
                         break;
-                    case 7:
+                    case move.left:
                         this.Movement.Axis.ForceStateX(-this.forcedSpeed);
                         break;
                     default:
@@ -133,10 +133,10 @@ namespace LaserBlasterTag.entities.teams
                 this.Movement.Axis.ReleaseState();
                 this.standTimer = Rand.Int(40, 101);
 
-                // check if colliding with red player
-                if (!_canCollideRedPlayers)
+                // check if colliding with blue player
+                if (!_canCollideBluePlayers)
                 {
-                    checkIfCollidingWithRedPlayer();
+                    checkIfCollidingWithBluePlayer();
                 }
             }
 
@@ -153,12 +153,12 @@ namespace LaserBlasterTag.entities.teams
 
         }
 
-        private void checkIfCollidingWithRedPlayer()
+        private void checkIfCollidingWithBluePlayer()
         {
-            if (Collider.Collide(X, Y, 5) == null)
+            if (Collider.Collide(X, Y, (int)Global.Type.BLUEPLAYER) == null)
             {
-                this._canCollideRedPlayers = true;
-                this.Movement.AddCollision(5);
+                this._canCollideBluePlayers = true;
+                this.Movement.AddCollision((int)Global.Type.BLUEPLAYER);
             }
         }
 

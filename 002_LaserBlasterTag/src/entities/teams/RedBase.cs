@@ -4,7 +4,7 @@ using System;
 namespace LaserBlasterTag.entities.teams
 {
     /// <summary>
-    /// The red base. It has a tag-6 hitbox, which BlueTeam movement treats as solid.
+    /// The red base. Its REDBASE hitbox is solid to BlueTeam movement.
     /// </summary>
     class RedBase: Entity
     {
@@ -12,7 +12,7 @@ namespace LaserBlasterTag.entities.teams
 
         public RedBase(float x, float y): base(x,y)
         {
-            this.SetHitbox(32, 32, 6);
+            this.SetHitbox(32, 32, (int)Global.Type.REDBASE);
 
             this._spriteMap = new Spritemap<String>("assets/gfx/teams/RedBase.png", 32, 32);
             addNewSprites();
@@ -31,9 +31,9 @@ namespace LaserBlasterTag.entities.teams
         {
             base.Update();
 
-            // Life drops by one on every frame that a tag-2 collider overlaps the base, not once
+            // Life drops by one on every frame that a blue laser overlaps the base, not once
             // per hit. The value can also go below zero.
-            if (this.Collider.Collide(X,Y,2) != null)
+            if (this.Collider.Collide(X,Y,(int)Global.Type.BLUELASER) != null)
             {
                 RedBaseLife--;
             }

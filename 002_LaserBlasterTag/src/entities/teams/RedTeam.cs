@@ -51,11 +51,10 @@ namespace LaserBlasterTag.entities.teams
             Y = y;
 
             //Set the hitbox
-            int ww = 8, hh = 20;
             Axis playerAxis;
             // The hitbox is 8 by 20 pixels, offset 20 right and 16 down inside the 46 by 56 sprite
             // cell.
-            SetHitbox(ww, hh, (int)Global.Type.REDPLAYER);
+            SetHitbox(8, 20, (int)Global.Type.REDPLAYER);
             Collider.X = 20;
             Collider.Y = 16;
             //Add the movement and pass the axis as the parameter

@@ -37,9 +37,8 @@ namespace LaserBlasterTag.entities.teams
             Y = y;
 
             //Set the hitbox
-            int ww = 8, hh = 8;
             Axis playerAxis;
-            SetHitbox(ww, hh, (int)Global.Type.REDPLAYER);
+            SetHitbox(8, 8, (int)Global.Type.REDPLAYER);
             Collider.X = 20;
             Collider.Y = 18;
             //Add the movement and pass the axis as the parameter
